@@ -106,7 +106,10 @@ namespace Scrambled
         {
             var bytes = new Byte[4];
 
-            new RNGCryptoServiceProvider().GetBytes(bytes);
+            using (var provider = new RNGCryptoServiceProvider())
+            {
+                provider.GetBytes(bytes);
+            }
 
             // Four random bytes are read as an Int32, which may be negative.
             return BitConverter.ToInt32(bytes, 0);
