@@ -6,100 +6,100 @@ namespace Scrambled
 {
     public class Scrambles
     {
-        string temped;
+        string turn;
 
         // 魔方打乱公式产生
         public string Scramble()
         {
-            var oopp = 0;
-            string stsrsrs = null;
+            var turnIndex = 0;
+            string scramble = null;
 
             for (var i = 1; i <= 20; i++)
             {
                 // A new Random is created for each move and seeded from RNGCryptoServiceProvider.
                 // The value 0–11 selects one of 12 face turns.
-                oopp = new Random(GetRandomSeed()).Next(0, 12);
-                Newtemp(oopp);
-                stsrsrs = stsrsrs + temped + " ";
+                turnIndex = new Random(GetRandomSeed()).Next(0, 12);
+                NewTurn(turnIndex);
+                scramble = scramble + turn + " ";
                 // Pauses 10 ms per move, so a 20-move scramble blocks the calling thread for at
                 // least 200 ms.
                 Thread.Sleep(10);
             }
 
             // The result has a trailing space after the last move.
-            return stsrsrs;
+            return scramble;
         }
 
         // 符号产生转换
-        private void Newtemp(Int32 newtemp)
+        private void NewTurn(Int32 turnIndex)
         {
             // Even values are clockwise turns and odd values are the prime (counter-clockwise)
             // turn of the same face.
-            switch (newtemp)
+            switch (turnIndex)
             {
                 case 0:
-                    temped = "R";
+                    turn = "R";
                     break;
 
                 case 1:
-                    temped = "R'";
+                    turn = "R'";
                     break;
 
                 case 2:
-                    temped = "U";
+                    turn = "U";
                     break;
 
                 case 3:
-                    temped = "U'";
+                    turn = "U'";
                     break;
 
                 case 4:
-                    temped = "D";
+                    turn = "D";
                     break;
 
                 case 5:
-                    temped = "D'";
+                    turn = "D'";
                     break;
 
                 case 6:
-                    temped = "L";
+                    turn = "L";
                     break;
 
                 case 7:
-                    temped = "L'";
+                    turn = "L'";
                     break;
 
                 case 8:
-                    temped = "F";
+                    turn = "F";
                     break;
 
                 case 9:
-                    temped = "F'";
+                    turn = "F'";
                     break;
 
                 case 10:
-                    temped = "B";
+                    turn = "B";
                     break;
 
                 case 11:
-                    temped = "B'";
+                    turn = "B'";
                     break;
             }
         }
 
         public static Int32 GetRandom(Int32 len)
         {
-            var totle = 0;
+            var total = 0;
             var rd = new Random(GetRandomSeed());
 
             for (var i = 0; i < len; ++i)
             {
                 // Sums len digits 0–9, so the result ranges from 0 to 9·len.
-                totle += rd.Next(0, 10);
+                total += rd.Next(0, 10);
                 Thread.Sleep(10);
             }
 
-            return totle;
+            return total;
         }
 
         public static Int32 GetRandomSeed()
