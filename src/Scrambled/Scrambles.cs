@@ -11,15 +11,13 @@ namespace Scrambled
         // 魔方打乱公式产生
         public string Scramble()
         {
-            var turnIndex = 0;
             string scramble = null;
 
             for (var i = 1; i <= 20; i++)
             {
                 // A new Random is created for each move and seeded from RNGCryptoServiceProvider.
                 // The value 0–11 selects one of 12 face turns.
-                turnIndex = new Random(GetRandomSeed()).Next(0, 12);
-                NewTurn(turnIndex);
+                NewTurn(new Random(GetRandomSeed()).Next(0, 12));
                 scramble = scramble + turn + " ";
                 // Pauses 10 ms per move, so a 20-move scramble blocks the calling thread for at
                 // least 200 ms.
